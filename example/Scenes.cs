@@ -30,22 +30,16 @@ public static class Scenes {
         // Its main thruster, fired every frame, holds this mass up against Earth's gravity.
         lander.rigidbody.mass = 2000 * Host.FrameTime / 9.81f;
         ShipMenu ship = Add<ShipMenu>(lander);
-        ship.bottomThruster = Particles("BottomThruster");
-        ship.leftThruster = Particles("LeftThruster");
-        ship.rightThruster = Particles("RightThruster");
-        ship.shipExplosions = Explosions();
+        Parts(ship);
     }
 
     static void Level() {
         Add<InvisibleFloor>(Floor());
         GameObject go = Lander("Ship", 0, 6);
         PlayerKeyboard ship = Add<PlayerKeyboard>(go);
-        ship.bottomThruster = Particles("BottomThruster");
-        ship.leftThruster = Particles("LeftThruster");
-        ship.rightThruster = Particles("RightThruster");
+        Parts(ship);
         ship.engineLight = Place("EngineLight", 0, 6).AddComponent<Light>();
         ship.shadow = Shadow(Place("Shadow", 0, 0), go.transform);
-        ship.shipExplosions = Explosions();
 
         GameObject padObject = Place("LandingPad", 0, -3.75f);
         padObject.tag = "LandingPad";
@@ -94,12 +88,9 @@ public static class Scenes {
         Floor();
         GameObject go = Lander("Ship", 0, 6);
         ShipHelp ship = Add<ShipHelp>(go);
-        ship.bottomThruster = Particles("BottomThruster");
-        ship.leftThruster = Particles("LeftThruster");
-        ship.rightThruster = Particles("RightThruster");
+        Parts(ship);
         ship.engineLight = Place("EngineLight", 0, 6).AddComponent<Light>();
         ship.shadow = Shadow(Place("Shadow", 0, 0), go.transform);
-        ship.shipExplosions = Explosions();
     }
 
     static void Info() {
@@ -148,6 +139,14 @@ public static class Scenes {
         go.AddComponent<BoxCollider>();
         go.AddComponent<AudioSource>();
         return go;
+    }
+
+    // What every ship script names: its three thrusters and its explosions.
+    static void Parts(dynamic ship) {
+        ship.bottomThruster = Particles("BottomThruster");
+        ship.leftThruster = Particles("LeftThruster");
+        ship.rightThruster = Particles("RightThruster");
+        ship.shipExplosions = Explosions();
     }
 
     static ParticleSystem Particles(string name) {

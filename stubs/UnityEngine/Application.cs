@@ -189,8 +189,9 @@ namespace UnityEngine {
 
         // Calls the script's method of that name, as Unity does, where it has one.
         internal static void Send(Component target, string message, object argument = null) {
+            if (!(target is MonoBehaviour)) return;
             MethodInfo method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method == null || !(target is MonoBehaviour)) return;
+            if (method == null) return;
             try {
                 method.Invoke(target, method.GetParameters().Length == 0 ? null : new object[] { argument });
             } catch (TargetInvocationException e) {

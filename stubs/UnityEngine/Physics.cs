@@ -53,7 +53,8 @@ namespace UnityEngine {
             List<BoxCollider> colliders = new List<BoxCollider>();
             List<Rigidbody> bodies = new List<Rigidbody>();
             foreach (GameObject go in Host.scene) {
-                if (go.GetComponent<BoxCollider>() != null) colliders.Add(go.GetComponent<BoxCollider>());
+                BoxCollider collider = go.GetComponent<BoxCollider>();
+                if (collider != null) colliders.Add(collider);
                 if (go.rigidbody != null && !go.rigidbody.isKinematic) bodies.Add(go.rigidbody);
             }
             List<BoxCollider[]> entered = new List<BoxCollider[]>();
