@@ -118,7 +118,7 @@ namespace UnityEngine {
                 }
             }
             drawn.Clear();
-            foreach (MonoBehaviour script in Scripts()) {
+            foreach (MonoBehaviour script in scripts) {
                 if (!script.started) continue;
                 GUI.Reset();
                 Send(script, "OnGUI");
