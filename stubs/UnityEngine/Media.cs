@@ -42,7 +42,8 @@ namespace UnityEngine {
         public static Camera main {
             get {
                 foreach (GameObject go in Host.scene) {
-                    if (go.tag == "MainCamera" && go.GetComponent<Camera>() != null) return go.GetComponent<Camera>();
+                    Camera camera = go.GetComponent<Camera>();
+                    if (go.tag == "MainCamera" && camera != null) return camera;
                 }
                 return null;
             }

@@ -55,7 +55,8 @@ namespace UnityEngine {
             foreach (GameObject go in Host.scene) {
                 BoxCollider collider = go.GetComponent<BoxCollider>();
                 if (collider != null) colliders.Add(collider);
-                if (go.rigidbody != null && !go.rigidbody.isKinematic) bodies.Add(go.rigidbody);
+                Rigidbody body = go.rigidbody;
+                if (body != null && !body.isKinematic) bodies.Add(body);
             }
             List<BoxCollider[]> entered = new List<BoxCollider[]>();
             List<Vector3> enteredVelocity = new List<Vector3>();
@@ -81,8 +82,7 @@ namespace UnityEngine {
                         stopped = true;
                         if (Find(box, other) == null) {
                             entered.Add(new BoxCollider[] { box, other });
-                            Rigidbody otherBody = other.rigidbody;
-                            enteredVelocity.Add(body.velocity - (otherBody != null ? otherBody.velocity : Vector3.zero));
+                            enteredVelocity.Add(body.velocity - Velocity(other));
                             contacts.Add(entered[entered.Count - 1]);
                         }
                     }
