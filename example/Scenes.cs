@@ -35,11 +35,7 @@ public static class Scenes {
 
     static void Level() {
         Add<InvisibleFloor>(Floor());
-        GameObject go = Lander("Ship", 0, 6);
-        PlayerKeyboard ship = Add<PlayerKeyboard>(go);
-        Parts(ship);
-        ship.engineLight = Place("EngineLight", 0, 6).AddComponent<Light>();
-        ship.shadow = Shadow(Place("Shadow", 0, 0), go.transform);
+        GameObject go = Ship<PlayerKeyboard>();
 
         GameObject padObject = Place("LandingPad", 0, -3.75f);
         padObject.tag = "LandingPad";
@@ -86,11 +82,7 @@ public static class Scenes {
 
     static void Tutorial() {
         Floor();
-        GameObject go = Lander("Ship", 0, 6);
-        ShipHelp ship = Add<ShipHelp>(go);
-        Parts(ship);
-        ship.engineLight = Place("EngineLight", 0, 6).AddComponent<Light>();
-        ship.shadow = Shadow(Place("Shadow", 0, 0), go.transform);
+        Ship<ShipHelp>();
     }
 
     static void Info() {
@@ -147,6 +139,16 @@ public static class Scenes {
         ship.leftThruster = Particles("LeftThruster");
         ship.rightThruster = Particles("RightThruster");
         ship.shipExplosions = Explosions();
+    }
+
+    // The ship of the level and of the tutorial, above the floor, with its engine light and shadow.
+    static GameObject Ship<T>() where T : MonoBehaviour, new() {
+        GameObject go = Lander("Ship", 0, 6);
+        dynamic ship = Add<T>(go);
+        Parts(ship);
+        ship.engineLight = Place("EngineLight", 0, 6).AddComponent<Light>();
+        ship.shadow = Shadow(Place("Shadow", 0, 0), go.transform);
+        return go;
     }
 
     static ParticleSystem Particles(string name) {
