@@ -82,8 +82,8 @@ public class Settings : MonoBehaviour
                 musicStr = "ON";
                 PlayerPrefs.SetInt("music", 1);
                 PlayerPrefs.Save();
-                // AudioListener.volume is global, so this scales every sound heard, as the sound
-                // toggle below also does.
+                // AudioListener.volume is global, so music mutes every sound heard, while the sound
+                // toggle below mutes only this object's tap source.
                 AudioListener.volume = 1;
             }
             else if (music == 1)
@@ -120,7 +120,7 @@ public class Settings : MonoBehaviour
                 soundStr = "ON";
                 PlayerPrefs.SetInt("sound", 1);
                 PlayerPrefs.Save();
-                AudioListener.volume = 1;
+                audio.volume = 1;
             }
             else if (sound == 1)
             {
@@ -128,7 +128,7 @@ public class Settings : MonoBehaviour
                 soundStr = "OFF";
                 PlayerPrefs.SetInt("sound", 0);
                 PlayerPrefs.Save();
-                AudioListener.volume = 0;
+                audio.volume = 0;
             }
         }
         GUI.contentColor = Color.white;

@@ -57,15 +57,20 @@ public class ScreenTests : GameTest {
 
     [Fact]
     public void SettingsToggleFlipsOnlyZeroAndOne() {
+        AudioListener.volume = 1;
         PlayerPrefs.SetInt("music", 2);
         Play("tap 30 530\ntap 500 200\ntap 500 300\nscreen\n");
         Assert.Equal("ON", Drawn(new Rect(400, 150, 356, 100)).text);
         Assert.Equal(2, PlayerPrefs.GetInt("music", 1));
         Assert.Equal(0, PlayerPrefs.GetInt("sound", 1));
-        Assert.Equal(0, AudioListener.volume);
-        Play("tap 30 530\ntap 500 300\ntap 600 400\ntap 600 400\n");
-        Assert.Equal(1, PlayerPrefs.GetInt("sound", 0));
+        // Sound mutes only the tap source; the listener belongs to music.
+        Assert.Equal(0, Find<AudioSource>("Settings").volume);
         Assert.Equal(1, AudioListener.volume);
+        PlayerPrefs.SetInt("music", 1);
+        Play("tap 30 530\ntap 500 200\ntap 500 300\ntap 600 400\ntap 600 400\n");
+        Assert.Equal(1, PlayerPrefs.GetInt("sound", 0));
+        Assert.Equal(1, Find<AudioSource>("Settings").volume);
+        Assert.Equal(0, AudioListener.volume);
         Assert.Equal(1, PlayerPrefs.GetInt("camera", 0));
     }
 
