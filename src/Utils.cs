@@ -14,9 +14,9 @@ public class Utils {
 
     public static Color Lighten(Color inColor, float inAmount) {
         return new Color(
-        Mathf.Min(250, inColor.r + 255 * inAmount),
-        Mathf.Min(250, inColor.g + 255 * inAmount),
-        Mathf.Min(250, inColor.b + 255 * inAmount));
+        Mathf.Min(1, inColor.r + inAmount),
+        Mathf.Min(1, inColor.g + inAmount),
+        Mathf.Min(1, inColor.b + inAmount));
     }
 
     public static PlanetType getType(float radius, float density) {
@@ -50,7 +50,7 @@ public class Utils {
     }
 
     public static Vector2 habitableZone(float visibleLumonosity,string type, float distanceFromEarth) {
-        float starLum = visibleLumonosity - 5 * Mathf.Log10(distanceFromEarth / 10f);
+        float starLum = Mathf.Pow(10, (4.83f - visibleLumonosity + 5 * Mathf.Log10(distanceFromEarth / 10f)) / 2.5f);
         float dist = Mathf.Sqrt(starLum);
         return new Vector2(dist - dist / 1.8f, dist + dist / 1.8f);
     }

@@ -82,9 +82,13 @@ public class LevelChoiceTests : GameTest {
         Assert.Equal(PlanetType.SuperTerran, Utils.getType(5, 2.6f));
         Assert.Equal(PlanetType.Neptunian, Utils.getType(7.9f, 2.5f));
         Assert.Equal(PlanetType.Jovian, Utils.getType(8, 1));
-        Vector2 zone = Utils.habitableZone(5, "G", 10);
-        Assert.Equal(Mathf.Sqrt(5) * (1 - 1 / 1.8f), zone.x, 4);
-        Assert.Equal(Mathf.Sqrt(5) * (1 + 1 / 1.8f), zone.y, 4);
+        // Seen at 4.83 from 100, the star is a hundred Suns: the zone lies around 10.
+        Vector2 zone = Utils.habitableZone(4.83f, "G", 100);
+        Assert.Equal(10 * (1 - 1 / 1.8f), zone.x, 3);
+        Assert.Equal(10 * (1 + 1 / 1.8f), zone.y, 3);
+        Color light = Utils.Lighten(new Color(0.5f, 0.25f, 0.95f), 0.1f);
+        Assert.Equal(0.6f, light.r, 4);
+        Assert.Equal(1, light.b);
     }
 
     [Theory]
