@@ -31,7 +31,7 @@ public class Environment : MonoBehaviour {
 				cloudsObject.startColor=new Color(156f/255,1,143f/255);
 			}
 			if(PlayerPrefs.GetString("habitability").Contains("hot")){
-				cloudsObject.startColor=new Color(255f/255,251f/155,143f/255);
+				cloudsObject.startColor=new Color(255f/255,251f/255,143f/255);
 			}
 		}
 		else if (PlayerPrefs.GetString ("type").Contains ("Neptunian")) {
