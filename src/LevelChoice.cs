@@ -40,18 +40,18 @@ public class LevelChoice : MonoBehaviour
 
 	public TextAsset csv;
 	public AudioClip tap;
-	Exoplanet[] p;
+	Exoplanet[] planets;
 	bool main = true;
 	bool loading = false;
 	/// <summary>
-	/// Number of campaign slots; it sizes c, and each campaign is treated as 15 consecutive entries
-	/// of p.
+	/// Number of campaign slots; it sizes campaignShown, and each campaign is treated as 15
+	/// consecutive entries of planets.
 	/// </summary>
 	int CAMPAIGNS = 44;
 	/// <summary>
 	/// One flag per campaign; OnGUI draws the planet grid of every campaign whose flag is true.
 	/// </summary>
-	bool[] c;
+	bool[] campaignShown;
 	/// <summary>
 	/// Campaign page: 0 shows campaign ids 0 to 20, and any other value shows ids 21 to 41.
 	/// </summary>
@@ -101,16 +101,16 @@ public class LevelChoice : MonoBehaviour
 
 ;
 
-		p = Utils.LoadPlanets (csv, skins, true);
-		c = new bool[CAMPAIGNS];
+		planets = Utils.LoadPlanets (csv, skins, true);
+		campaignShown = new bool[CAMPAIGNS];
 		for (int i=0; i<CAMPAIGNS; i++) {
-			c [i] = false;
+			campaignShown [i] = false;
 		}
 		// Coming back from gameplay skips the campaign grid and opens the stored campaign; the
 		// flag is cleared so a later visit starts on the grid.
 		if (PlayerPrefs.GetInt ("FromGameplay", 0) == 1) {
 			int campaign=PlayerPrefs.GetInt ("currentCampaign", 0);
-			c [campaign] = true;
+			campaignShown [campaign] = true;
 			main = false;
 			PlayerPrefs.SetInt ("FromGameplay", 0);
 			PlayerPrefs.Save();
@@ -170,7 +170,7 @@ public class LevelChoice : MonoBehaviour
 				drawCampaigns ();
 			} else {
 				for (int i=0; i<CAMPAIGNS; i++) {
-					if (c [i]) {
+					if (campaignShown [i]) {
 						drawButtons (15 * i);
 					}
 				}
@@ -183,8 +183,8 @@ public class LevelChoice : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Draws 3 rows of 5 planets starting at index id, stopping early at the end of p. For example,
-	/// campaign 2 passes 30 and gets planets 30 to 44.
+	/// Draws 3 rows of 5 planets starting at index id, stopping early at the end of planets. For
+	/// example, campaign 2 passes 30 and gets planets 30 to 44.
 	/// </summary>
 	public void drawButtons (int id)
 	{
@@ -197,8 +197,8 @@ public class LevelChoice : MonoBehaviour
 		
 		for (int j = 0; j < 3; j++) {
 			for (int i = 0; i < 5; i++) {
-				if (count < p.Length) {
-					drawPlanetButton (35 + i * 180, 50 + j * 200, p [count], count);
+				if (count < planets.Length) {
+					drawPlanetButton (35 + i * 180, 50 + j * 200, planets [count], count);
 					count++;
 				}
 			}	
@@ -210,9 +210,9 @@ public class LevelChoice : MonoBehaviour
 		GUI.skin = e.getSkin ();
 		if (id > 0) {
 
-			// A planet other than the first is playable only after the planet before it in p has
-			// earned at least one star; otherwise it shows as a gray box.
-			if (PlayerPrefs.GetInt (p[id-1].getName (), 0) > 0) {
+			// A planet other than the first is playable only after the planet before it in planets
+			// has earned at least one star; otherwise it shows as a gray box.
+			if (PlayerPrefs.GetInt (planets[id-1].getName (), 0) > 0) {
 				GUI.skin = e.getSkin ();
 				if (GUI.Button (new Rect (posX, posY, 150, 150), string.Empty)) {
 					audio.PlayOneShot (tap);
@@ -257,7 +257,7 @@ public class LevelChoice : MonoBehaviour
 		if (id > 0) {			
 				// 14 × id + id − 1 equals 15 × id − 1, the last planet of the previous campaign.
 				// For example, campaign 2 checks planet 29. Campaign 0 is always open.
-				stars=PlayerPrefs.GetInt (p [14 * id+id-1 ].getName (),0);
+				stars=PlayerPrefs.GetInt (planets [14 * id+id-1 ].getName (),0);
 		} 
 		if (stars > 0||id==0) {
 			GUI.skin =campaign ;
@@ -267,9 +267,9 @@ public class LevelChoice : MonoBehaviour
 				// so gameplay can send the player back to it.
 				for(int i=0;i<CAMPAIGNS;i++)
 				{
-				c[i] = false;
+				campaignShown[i] = false;
 				}
-				c [id] = true;
+				campaignShown [id] = true;
 				PlayerPrefs.SetInt ("currentCampaign", id);
 				PlayerPrefs.Save();
 				main = false;
@@ -322,17 +322,17 @@ public class LevelChoice : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Bubble sort of p by ascending gravity, in place. Reordering p changes which planets fall
-	/// into each 15-planet campaign and which planet unlocks the next.
+	/// Bubble sort of planets by ascending gravity, in place. Reordering them changes which planets
+	/// fall into each 15-planet campaign and which planet unlocks the next.
 	/// </summary>
 	private void sortPlanets ()
 	{
-		for (int i = 1; i < p.Length; i++) {
-			for (int j = 0; j < p.Length - i; j++) {
-				if (p [j].getGravity () > p [j + 1].getGravity ()) {
-					Exoplanet temp = p [j];
-					p [j] = p [j + 1];
-					p [j + 1] = temp;
+		for (int i = 1; i < planets.Length; i++) {
+			for (int j = 0; j < planets.Length - i; j++) {
+				if (planets [j].getGravity () > planets [j + 1].getGravity ()) {
+					Exoplanet temp = planets [j];
+					planets [j] = planets [j + 1];
+					planets [j + 1] = temp;
 				}
 			}
 		}
