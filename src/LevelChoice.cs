@@ -99,8 +99,6 @@ public class LevelChoice : MonoBehaviour
 		skins.Add ("warmJovian", warmJovian);
 		skins.Add ("hotJovian", hotJovian);
 
-;
-
 		planets = Utils.LoadPlanets (csv, skins, true);
 		campaignShown = new bool[CAMPAIGNS];
 		for (int i=0; i<CAMPAIGNS; i++) {
@@ -293,7 +291,7 @@ public class LevelChoice : MonoBehaviour
 			Application.LoadLevel (0);
 		}
 		// A page is 3 rows of 7 buttons; with id below 43, all 21 slots fill on each page.
-		for (int j = 0, k = 3; j < k; j++) {
+		for (int j = 0; j < 3; j++) {
 			for (int i = 0; i < 7; i++) {
 				if (id < CAMPAIGNS-1) {
 					if(camp_group==0){
