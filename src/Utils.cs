@@ -49,8 +49,8 @@ public class Utils {
         return 3f * planetMass * 5.979f / (13.621946f * Mathf.Pow(planetRadius, 3));
     }
 
-    public static Vector2 habitableZone(float visibleLumonosity,string type, float distanceFromEarth) {
-        float starLum = Mathf.Pow(10, (4.83f - visibleLumonosity + 5 * Mathf.Log10(distanceFromEarth / 10f)) / 2.5f);
+    public static Vector2 habitableZone(float apparentMagnitude,string type, float distanceFromEarth) {
+        float starLum = Mathf.Pow(10, (4.83f - apparentMagnitude + 5 * Mathf.Log10(distanceFromEarth / 10f)) / 2.5f);
         float dist = Mathf.Sqrt(starLum);
         return new Vector2(dist - dist / 1.8f, dist + dist / 1.8f);
     }
