@@ -7,7 +7,7 @@ public class Background : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GetComponent<GUITexture>().guiTexture.pixelInset=new Rect(-960f/2,-640f/2,960,640);
+		guiTexture.pixelInset=new Rect(-960f/2,-640f/2,960,640);
 	}
 	
 	// Update is called once per frame

@@ -49,7 +49,7 @@ public class Environment : MonoBehaviour {
 		} 
 		else if (PlayerPrefs.GetString ("type").Contains ("SuperTerran")) {
 			if(PlayerPrefs.GetString("habitability").Contains("warm")){
-				GameObject inGameWater=(GameObject)Instantiate(water);
+				Instantiate(water);
 			}
 			else if(PlayerPrefs.GetString("habitability").Contains("hot")){
 				GameObject inGameMars=(GameObject)Instantiate(mars);
