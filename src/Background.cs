@@ -7,7 +7,7 @@ public class Background : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		guiTexture.pixelInset=new Rect(-960f/2,-640f/2,960,640);
+		guiTexture.pixelInset=new Rect(-Utils.resX/2,-Utils.resY/2,Utils.resX,Utils.resY);
 	}
 	
 	// Update is called once per frame

@@ -140,7 +140,7 @@ public class LevelChoice : MonoBehaviour
 		GUI.matrix = Utils.resizeScreen ();
 		GUI.skin = bg;
 		// Every rect below is laid out inside this 960 by 640 background.
-		GUI.Box (new Rect (0, 0, 960, 640), string.Empty);
+		GUI.Box (new Rect (0, 0, Utils.resX, Utils.resY), string.Empty);
 		GUI.skin = star;
 		GUI.Box (new Rect (10, 5, 32, 32), string.Empty);
 		GUI.skin = gameFont;

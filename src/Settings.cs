@@ -44,7 +44,7 @@ public class Settings : MonoBehaviour
         // Every rect below uses the 960×640 space that the backdrop box fills.
         GUI.matrix = Utils.resizeScreen();
         GUI.skin = bg;
-        GUI.Box( new Rect(0, 0, 960, 640), string.Empty);
+        GUI.Box( new Rect(0, 0, Utils.resX, Utils.resY), string.Empty);
         GUI.skin = exit;
         if (GUI.Button(new Rect(900, 0, 54, 54), string.Empty))
         {

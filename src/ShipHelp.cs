@@ -61,7 +61,7 @@ public class ShipHelp : MonoBehaviour
 
         if(step > 1) {
             GUI.skin = cosmicBg;
-            GUI.Box(new Rect(0, 0, 960, 640), string.Empty);
+            GUI.Box(new Rect(0, 0, Utils.resX, Utils.resY), string.Empty);
         }
 
         if(!started && step < 2) {
