@@ -25,7 +25,7 @@ public class PlayerTouch : MonoBehaviour
 
     private void Update()
     {
-        if(isPressed == true)
+        if(isPressed)
         {
         }
     }

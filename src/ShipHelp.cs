@@ -216,7 +216,7 @@ public class ShipHelp : MonoBehaviour
         }
         if(fuel > 0) {
             foreach(Touch touch in Input.touches) {
-                if(touch.position.x <= (Screen.width) / 3 && step>0) {
+                if(touch.position.x <= Screen.width / 3 && step>0) {
                     if(choice == PlayerMoveEnum.BottomThruster) {
                         choice = PlayerMoveEnum.LeftBottomThruster;
                     } else {

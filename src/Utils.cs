@@ -58,7 +58,7 @@ public class Utils {
     public static Exoplanet[] LoadPlanets(TextAsset csv,Dictionary<string,GUISkin> skins, bool isMenu) {
         Exoplanet[] levels;
         string[,] grid = CSVReader.SplitCsvGrid(csv.text);
-        levels = new Exoplanet[(grid.GetUpperBound(1) - 1)];
+        levels = new Exoplanet[grid.GetUpperBound(1) - 1];
         for(int i = 0; i < levels.Length; i++) {
             for(int x = 0; x <= grid.GetUpperBound(0); x++) {
                 levels[i] = new Exoplanet();
