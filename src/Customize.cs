@@ -60,11 +60,11 @@ public class Customize : MonoBehaviour {
 
     int[] fuelTankBuy;
 
-    int[] mainThrusterPrize;
+    int[] mainThrusterPrice;
 
-    int[] sideThrustersPrize;
+    int[] sideThrustersPrice;
 
-    int[] fuelTankPrize;
+    int[] fuelTankPrice;
 
     int[] fuel;
 
@@ -168,23 +168,23 @@ public class Customize : MonoBehaviour {
         fuelTankBuy[3] = PlayerPrefs.GetInt("FuelTank3", 0);
         fuelTankBuy[4] = PlayerPrefs.GetInt("FuelTank4", 0);
 
-        mainThrusterPrize = new int[5];
-        sideThrustersPrize = new int[5];
-        fuelTankPrize = new int[5];
-        mainThrusterPrize[1] = 30;
-        mainThrusterPrize[2] = 80;
-        mainThrusterPrize[3] = 200;
-        mainThrusterPrize[4] = 500;
+        mainThrusterPrice = new int[5];
+        sideThrustersPrice = new int[5];
+        fuelTankPrice = new int[5];
+        mainThrusterPrice[1] = 30;
+        mainThrusterPrice[2] = 80;
+        mainThrusterPrice[3] = 200;
+        mainThrusterPrice[4] = 500;
 
-        sideThrustersPrize[1] = 30;
-        sideThrustersPrize[2] = 100;
-        sideThrustersPrize[3] = 200;
-        sideThrustersPrize[4] = 500;
+        sideThrustersPrice[1] = 30;
+        sideThrustersPrice[2] = 100;
+        sideThrustersPrice[3] = 200;
+        sideThrustersPrice[4] = 500;
 
-        fuelTankPrize[1] = 50;
-        fuelTankPrize[2] = 100;
-        fuelTankPrize[3] = 300;
-        fuelTankPrize[4] = 600;
+        fuelTankPrice[1] = 50;
+        fuelTankPrice[2] = 100;
+        fuelTankPrice[3] = 300;
+        fuelTankPrice[4] = 600;
     }
 
 	void Update () 
@@ -256,14 +256,14 @@ public class Customize : MonoBehaviour {
                 {
                     GUI.skin.button.fontSize = 25;
                     GUI.contentColor = Color.white;
-                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + mainThrusterPrize[i]))
+                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + mainThrusterPrice[i]))
                     {
                         audio.PlayOneShot(tap);
-                        if (PlayerPrefs.GetInt("stars", 0) >= mainThrusterPrize[i])
+                        if (PlayerPrefs.GetInt("stars", 0) >= mainThrusterPrice[i])
                         {
                             mainThrusterBuy[i] = 1;
                             PlayerPrefs.SetInt("MainThruster" + i, 1);
-                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - mainThrusterPrize[i]);
+                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - mainThrusterPrice[i]);
                         }
 
                     }
@@ -307,14 +307,14 @@ public class Customize : MonoBehaviour {
                 {
                     GUI.skin.button.fontSize = 25;
                     GUI.contentColor = Color.white;
-                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + sideThrustersPrize[i]))
+                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + sideThrustersPrice[i]))
                     {
                         audio.PlayOneShot(tap);
-                        if (PlayerPrefs.GetInt("stars", 0) >= sideThrustersPrize[i])
+                        if (PlayerPrefs.GetInt("stars", 0) >= sideThrustersPrice[i])
                         {
                             sideThrustersBuy[i] = 1;
                             PlayerPrefs.SetInt("SideThrusters" + i, 1);
-                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - sideThrustersPrize[i]);
+                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - sideThrustersPrice[i]);
                         }
 
                     }
@@ -357,14 +357,14 @@ public class Customize : MonoBehaviour {
                 {
                     GUI.skin.button.fontSize = 25;
                     GUI.contentColor = Color.white;
-                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + fuelTankPrize[i]))
+                    if (GUI.Button(new Rect(210, 50 + 60 * (i + 1), 150, 50), "BUY: " + fuelTankPrice[i]))
                     {
                         audio.PlayOneShot(tap);
-                        if (PlayerPrefs.GetInt("stars", 0) >= fuelTankPrize[i])
+                        if (PlayerPrefs.GetInt("stars", 0) >= fuelTankPrice[i])
                         {
                             fuelTankBuy[i] = 1;
                             PlayerPrefs.SetInt("FuelTank" + i, 1);
-                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - fuelTankPrize[i]);
+                            PlayerPrefs.SetInt("stars", PlayerPrefs.GetInt("stars", 0) - fuelTankPrice[i]);
                         }
 
                     }
